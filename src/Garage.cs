@@ -105,10 +105,9 @@ public class Garage : MonoBehaviour {
 				{
 					if(GUI.Button(new Rect(Screen.width * 0.21f,Screen.height * 0.2f,Screen.width * 0.17f,Screen.height * 0.22f), string.Empty, skin.customStyles[49]))
 					{
-						// This check is strictly greater, so a balance equal to the price, such as
-						// exactly 300, does not buy the bike. Instead it sends the player to the
-						// main menu with ShopWind set.
-						if(PlayerPrefs.GetInt("TotalCoins") > bike2Cost)
+						// A balance of at least the price buys the bike; less sends the player to
+						// the main menu with ShopWind set.
+						if(PlayerPrefs.GetInt("TotalCoins") >= bike2Cost)
 						{
 							int temp = PlayerPrefs.GetInt("TotalCoins");
 							// The coins are deducted and the purchase flag is saved together, so a
@@ -152,9 +151,8 @@ public class Garage : MonoBehaviour {
 				{
 					if(GUI.Button(new Rect(Screen.width * 0.21f,Screen.height * 0.2f,Screen.width * 0.17f,Screen.height * 0.22f), string.Empty, skin.customStyles[49]))
 					{
-						// This is the same strict comparison as for bike 2, so exactly 800 coins
-						// is not enough.
-						if(PlayerPrefs.GetInt("TotalCoins") > bike3Cost)
+						// The same check as for bike 2, so exactly 800 coins is enough.
+						if(PlayerPrefs.GetInt("TotalCoins") >= bike3Cost)
 						{
 							int temp = PlayerPrefs.GetInt("TotalCoins");
 							temp -= bike3Cost;

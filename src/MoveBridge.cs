@@ -17,14 +17,16 @@ public class MoveBridge : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(gameObject.transform.position.x > 124){
-			sign = -1;
+		// The 100-124 bounds are the first bridge's only; bridge2 keeps to its own below.
+		if (bridge2 == false) {
+			if(gameObject.transform.position.x > 124){
+				sign = -1;
+			}
+			else if(gameObject.transform.position.x < 100){
+				sign = 1;
+			}
+			gameObject.rigidbody2D.AddForce(Vector2.right*Time.deltaTime*power*sign,ForceMode2D.Force);
 		}
-		else if(gameObject.transform.position.x < 100){
-			sign = 1;
-		}
-		gameObject.rigidbody2D.AddForce(Vector2.right*Time.deltaTime*power*sign,ForceMode2D.Force);
-		// Both range checks run for bridge2, so its sign and force are applied twice per frame.
 		if (bridge2 == true) {
 			if(gameObject.transform.position.x > 65){
 				sign = -1;

@@ -183,6 +183,8 @@ public class bikePower : MonoBehaviour
 		bikeFullBody= GameObject.Find ("body");
 		//Front tyre gameobject initilaized
 		frontTyre = bikeFullBody.GetComponent<WheelJoint2D> ();
+		//Back tyre motor, from the wheel's own joint
+		backTyre = backWheel.GetComponent<WheelJoint2D> ();
 				
 		//Sounds enabling
 		bikeEngineSound.Play ();
@@ -498,8 +500,6 @@ public class bikePower : MonoBehaviour
 				if (RacePedal.HitTest (Input.GetTouch (i).position)) {
 					accelerate = false;
 
-					// backTyre is never assigned, so this line needs it set before the throttle is
-					// released.
 					backTyre.useMotor = false;
 
 					motorInput = 0.0f;
