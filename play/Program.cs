@@ -57,7 +57,7 @@ public static class Program
 			Engine.Touch (Number (words [1]), Number (words [2]), words [3] == "began" ? TouchPhase.Began : words [3] == "ended" ? TouchPhase.Ended : TouchPhase.Stationary);
 			break;
 		case "press":
-			GameObject.Find (words [1]).SendMessage (words [2]);
+			Engine.Find (words [1]).SendMessage (words [2]);
 			break;
 		case "wait":
 			Engine.Run (Number (words [1]));
