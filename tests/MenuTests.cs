@@ -84,33 +84,30 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void GarageBuysTheSecondBikeAndRidesIt ()
+	public void GarageBuysTheSecondBikeAtItsExactPriceOnceAndRidesIt ()
 	{
-		Play.Start (15, "TotalCoins", 1000);
+		Play.Start (15, "TotalCoins", 300);
 		Play.Click ("45");
+		Assert.Equal ("300", Play.Shown ("Label", "label").text);
 		Play.Click ("49");
-		Assert.Equal (700, Play.Pref ("TotalCoins"));
+		Assert.Equal (0, Play.Pref ("TotalCoins"));
 		Assert.Equal (1, Play.Pref ("purchase1"));
+		Assert.Null (Play.Shown ("Button", "49"));
 		Play.Click ("48");
 		Assert.Equal ("LevelSelection", Play.Scene);
 		Assert.Equal (2, Play.Pref ("BikeSelected"));
 	}
 
 	[Fact]
-	public void GarageChargesAtTheExactPriceOnceAndSendsShortPlayersToTheShop ()
+	public void GarageSendsShortPlayersToTheShopMarksTheThirdBikeAndGoesBack ()
 	{
-		Play.Start (15, "TotalCoins", 300);
-		Play.Click ("45");
-		Play.Click ("49");
-		Assert.Equal (0, Play.Pref ("TotalCoins"));
-		Assert.Equal (1, Play.Pref ("purchase1"));
-		Assert.Null (Play.Shown ("Button", "49"));
+		Play.Start (15, "TotalCoins", 299);
 		Play.Click ("45");
 		Assert.Null (Play.Shown ("Button", "48"));
 		Play.Click ("49");
 		Assert.Equal ("MainMenu", Play.Scene);
 		Assert.Equal (1, Play.Pref ("ShopWind"));
-		Assert.Equal (0, Play.Pref ("TotalCoins"));
+		Assert.Equal (299, Play.Pref ("TotalCoins"));
 
 		Play.Start (15, "TotalCoins", 800);
 		Play.Click ("45");
@@ -118,6 +115,7 @@ public class MenuTests
 		Play.Click ("49");
 		Assert.Equal (0, Play.Pref ("TotalCoins"));
 		Assert.Equal (3, Play.Pref ("purchase2"));
+		Assert.NotNull (Play.Shown ("Button", "48"));
 		Play.Click ("47");
 		Assert.Equal ("MainMenu", Play.Scene);
 	}
