@@ -161,6 +161,10 @@ public class MenuTests
 		GameObject.Find ("Fading").GetComponent<Fading> ().BeginFade (1);
 		Play.Run (0.5f);
 		Assert.Equal (0.4f, Play.Shown ("Texture", "fade").alpha, 2);
+		Object.DontDestroyOnLoad (GameObject.Find ("Fading"));
+		Application.LoadLevel ("Garage");
+		Play.Run (0.6f);
+		Assert.Equal (0, Play.Shown ("Texture", "fade").alpha);
 		GameObject.Find ("LoadingScreen").GetComponent<LoadingScreen> ().enabled = true;
 		Play.Run (Engine.step);
 		Assert.NotNull (Play.Shown ("Button", "36"));

@@ -271,6 +271,26 @@ public class RideTests
 	}
 
 	[Fact]
+	public void LandingUpsideDownADeadlyBlockAndTheLeftCutterEachCrashTheBike ()
+	{
+		Play.Start (3, "CFTS", 1);
+		Play.Body.transform.rotation = Quaternion.Euler (0, 0, 180);
+		Play.Run (Engine.step * 2);
+		Assert.Equal (1, Play.Pref ("Destroyed"));
+		Assert.NotNull (GameObject.Find ("wreck(Clone)"));
+
+		Play.Start (3, "CFTS", 1);
+		Play.Add<ONCOLLEnter> (1.4f, 1.2f, 1);
+		Play.Run (Engine.step * 2);
+		Assert.Equal (1, Play.Pref ("Destroyed"));
+
+		Play.Start (3, "CFTS", 1);
+		Play.Add<RotatecutterLEft> (1.4f, 1.2f, 1).cutter = new GameObject ("blade");
+		Play.Run (Engine.step * 2);
+		Assert.Equal (1, Play.Pref ("Destroyed"));
+	}
+
+	[Fact]
 	public void CrashCountRollsOverToGameOverAndTheCrashRunsOnce ()
 	{
 		Play.Start (3, "CFTS", 1, "adCounting", 4);
