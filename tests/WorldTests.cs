@@ -28,10 +28,10 @@ public class WorldTests
 		hammer.upLimit = 22;
 		hammer.downLimit = 20;
 		hammer.speed = 5;
-		cutterLEftRight saw = Play.Add<cutterLEftRight> (20, 20);
+		cutterLEftRight saw = Play.Add<cutterLEftRight> (21.5f, 20);
 		saw.cutter1 = saw.gameObject;
 		saw.speed = 10;
-		saw.firstSign = 1;
+		saw.firstSign = -1;
 		saw.rightLimit = 23;
 		saw.leftLimit = 20;
 		TranslateROD rod = Play.Add<TranslateROD> (5, 1, 1, true);
