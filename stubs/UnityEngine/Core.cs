@@ -74,7 +74,6 @@ namespace UnityEngine
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 		public void SetActive (bool value) { activeSelf = value; }
-		public GameObject gameObject { get { return this; } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D> (); } }
 
 		internal void Attach (Component c)
