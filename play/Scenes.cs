@@ -203,7 +203,8 @@ public static class Scenes
 		Loading (skin);
 	}
 
-	static GameObject Make (string name, GameObject parent = null, float x = 0, float y = 0)
+	/// <summary>An object of the scene at x, y, under parent when one is given.</summary>
+	public static GameObject Make (string name, GameObject parent = null, float x = 0, float y = 0)
 	{
 		GameObject go = new GameObject (name);
 		if (parent != null) {

@@ -66,8 +66,7 @@ static class Play
 	/// <summary>An object a scene would hold at x, y, with a box collider of that size when it is given.</summary>
 	public static T Add<T> (float x, float y, float box = 0, bool trigger = false) where T : Component, new()
 	{
-		GameObject go = new GameObject (typeof(T).Name);
-		go.transform.position = new Vector3 (x, y, 0);
+		GameObject go = Scenes.Make (typeof(T).Name, null, x, y);
 		if (box > 0) {
 			BoxCollider2D collider = go.AddComponent<BoxCollider2D> ();
 			collider.size = new Vector2 (box, box);

@@ -10,13 +10,6 @@ public class WorldTests
 		return rigid;
 	}
 
-	static GameObject Thing (string name, float x, float y)
-	{
-		GameObject go = new GameObject (name);
-		go.transform.position = new Vector3 (x, y, 0);
-		return go;
-	}
-
 	[Fact]
 	public void HazardsMoveAndTurnBetweenTheirLimitsAndStopOnACrash ()
 	{
@@ -35,13 +28,13 @@ public class WorldTests
 		saw.rightLimit = 23;
 		saw.leftLimit = 20;
 		TranslateROD rod = Play.Add<TranslateROD> (5, 1, 1, true);
-		rod.rod = Thing ("rod", 40, 20);
+		rod.rod = Scenes.Make ("rod", null, 40, 20);
 		rod.speed = 10;
 		rod.limit = 45;
 		translateUP rise = Play.Add<translateUP> (8, 2.5f, 2);
 		rise.limit = 4;
 		MoveUP ramp = Play.Add<MoveUP> (10, 1, 1, true);
-		ramp.movingOBJ = Thing ("ramp", 50, 20);
+		ramp.movingOBJ = Scenes.Make ("ramp", null, 50, 20);
 		ramp.limit = 0.2f;
 		ramp.rotationRate = 45;
 		RotatecutterLEft left = Play.Add<RotatecutterLEft> (0, 30);
@@ -134,21 +127,21 @@ public class WorldTests
 		Lift lift = Play.Add<Lift> (11, 1.2f, 1);
 		lift.positioner = lift.gameObject;
 		lift.push = true;
-		lift.lift = Thing ("lift", 50, 0);
+		lift.lift = Scenes.Make ("lift", null, 50, 0);
 		Rigidbody2D liftBody = Body (lift.lift.transform);
 		lift.limit = 1;
 		lift.pushForce = 1000;
 		PushLEfty pushLeft = Play.Add<PushLEfty> (14, 1.2f, 1, true);
-		pushLeft.pusher = Thing ("pusher", 60, 0);
+		pushLeft.pusher = Scenes.Make ("pusher", null, 60, 0);
 		Rigidbody2D pusherBody = Body (pushLeft.pusher.transform, true);
-		pushLeft.positioner = Thing ("positioner", 60, 5).AddComponent<BoxCollider2D> ();
-		pushLeft.posi2 = Thing ("posi2", 60, 6).AddComponent<BoxCollider2D> ();
+		pushLeft.positioner = Scenes.Make ("positioner", null, 60, 5).AddComponent<BoxCollider2D> ();
+		pushLeft.posi2 = Scenes.Make ("posi2", null, 60, 6).AddComponent<BoxCollider2D> ();
 		pushLeft.positioner.isTrigger = pushLeft.posi2.isTrigger = true;
 		pushLeft.power = 100;
 		pushLeft.limit = -100;
 		ONTRIGGEREXT blast = Play.Add<ONTRIGGEREXT> (20, 1.2f, 1, true);
 		AudioSource blastSound = blast.gameObject.AddComponent<AudioSource> ();
-		blast.barrel = Thing ("blastBarrel", 70, 0);
+		blast.barrel = Scenes.Make ("blastBarrel", null, 70, 0);
 		Rigidbody2D barrelBody = Body (blast.barrel.transform);
 		blast.power = 1;
 		blast.explosion = true;
@@ -243,7 +236,7 @@ public class WorldTests
 		barrelTrigger.barrel = true;
 		ISTRIGGER pusher = Play.Add<ISTRIGGER> (5, 1.2f, 1, true);
 		pusher.pusher = true;
-		pusher.lifter = Thing ("lifter", 130, 5);
+		pusher.lifter = Scenes.Make ("lifter", null, 130, 5);
 		Rigidbody2D lifterBody = Body (pusher.lifter.transform);
 		Play.Run (0.6f);
 		Assert.True (bridge.rigidbody2D.isKinematic);
@@ -354,7 +347,7 @@ public class WorldTests
 		Play.Body.GetComponent<destroyBike> ().enabled = false;
 		PlayerPrefs.SetInt ("Destroyed", 1);
 		Play.Place (5);
-		GameObject stone = Thing ("stone", 30, 20);
+		GameObject stone = Scenes.Make ("stone", null, 30, 20);
 		stone.AddComponent<BoxCollider2D> ();
 		Body (stone.transform);
 		Play.Run (0.1f);
