@@ -49,6 +49,10 @@ public class MenuTests
 		Play.Click ("6");
 		Assert.True (AudioListener.pause);
 		Assert.Equal (1, Play.Pref ("Musics"));
+		Play.Click ("7");
+		Assert.False (AudioListener.pause);
+		Assert.Equal (0, Play.Pref ("Musics"));
+		Play.Click ("6");
 		Play.Click ("25");
 		AudioListener.pause = false;
 		Application.LoadLevel ("MainMenu");
@@ -99,9 +103,10 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void GarageSendsShortPlayersToTheShopMarksTheThirdBikeAndGoesBack ()
+	public void GarageSendsShortPlayersToTheShopSellsTheThirdBikeBrowsesToTheLastAndGoesBack ()
 	{
 		Play.Start (15, "TotalCoins", 299);
+		Assert.Null (Play.Shown ("Button", "44"));
 		Play.Click ("45");
 		Assert.Null (Play.Shown ("Button", "48"));
 		Play.Click ("49");
@@ -116,6 +121,11 @@ public class MenuTests
 		Assert.Equal (0, Play.Pref ("TotalCoins"));
 		Assert.Equal (3, Play.Pref ("purchase2"));
 		Assert.NotNull (Play.Shown ("Button", "48"));
+		Play.Click ("45");
+		Play.Click ("45");
+		Assert.Null (Play.Shown ("Button", "45"));
+		Play.Click ("44");
+		Assert.NotNull (Play.Shown ("Button", "45"));
 		Play.Click ("47");
 		Assert.Equal ("MainMenu", Play.Scene);
 	}

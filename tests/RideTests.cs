@@ -56,7 +56,7 @@ public class RideTests
 	}
 
 	[Fact]
-	public void TouchPedalsRaceReleaseAndBrake ()
+	public void TouchPedalsRaceReleaseBrakeAndSpin ()
 	{
 		Play.Start (3, "CFTS", 1, "buttonON", "true");
 		Play.Body.GetComponent<bikePower> ().PCcontrols = false;
@@ -71,6 +71,14 @@ public class RideTests
 		Assert.True (front.useMotor);
 		Play.Touch ("BrakePedal", TouchPhase.Ended);
 		Assert.False (front.useMotor);
+		Play.Place (65);
+		Play.Touch ("RightPedal", TouchPhase.Began);
+		Play.Run (0.3f);
+		Play.Touch ("RightPedal", TouchPhase.Ended);
+		Assert.InRange (Play.Body.transform.rotation.eulerAngles.z, 270, 355);
+		Play.Touch ("LeftPedal", TouchPhase.Began);
+		Play.Run (0.3f);
+		Assert.InRange (Play.Body.transform.rotation.eulerAngles.z, 0, 90);
 	}
 
 	[Fact]
