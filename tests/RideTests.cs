@@ -296,6 +296,12 @@ public class RideTests
 		Play.Add<RotatecutterLEft> (1.4f, 1.2f, 1).cutter = new GameObject ("blade");
 		Play.Run (Engine.step * 2);
 		Assert.Equal (1, Play.Pref ("Destroyed"));
+
+		// A cutter above the body that meets only the rider's head.
+		Play.Start (3, "CFTS", 1);
+		Play.Add<RotateCutter> (0, 3.8f, 2).cutter = new GameObject ("blade");
+		Play.Run (Engine.step * 2);
+		Assert.Equal (1, Play.Pref ("Destroyed"));
 	}
 
 	[Fact]

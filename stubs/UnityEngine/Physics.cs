@@ -104,7 +104,7 @@ namespace UnityEngine
 			HashSet<Tuple<BoxCollider2D, BoxCollider2D>> now = new HashSet<Tuple<BoxCollider2D, BoxCollider2D>> ();
 			for (int i = 0; i < boxes.Count; i++) {
 				for (int j = i + 1; j < boxes.Count; j++) {
-					if (Overlap (boxes [i], boxes [j]) && (HasBody (boxes [i].transform) || HasBody (boxes [j].transform))) {
+					if (Overlap (boxes [i], boxes [j]) && (BodyOf (boxes [i].transform) != null || BodyOf (boxes [j].transform) != null)) {
 						now.Add (Tuple.Create (boxes [i], boxes [j]));
 					}
 				}
@@ -128,8 +128,8 @@ namespace UnityEngine
 				Engine.SendAll (pair.Item1.gameObject, "OnTrigger" + when, pair.Item2);
 				Engine.SendAll (pair.Item2.gameObject, "OnTrigger" + when, pair.Item1);
 			} else {
-				Engine.SendAll (pair.Item1.gameObject, "OnCollision" + when, new Collision2D { gameObject = pair.Item2.gameObject });
-				Engine.SendAll (pair.Item2.gameObject, "OnCollision" + when, new Collision2D { gameObject = pair.Item1.gameObject });
+				Engine.SendAll (pair.Item1.gameObject, "OnCollision" + when, new Collision2D { gameObject = BodyOf (pair.Item2.transform) ?? pair.Item2.gameObject });
+				Engine.SendAll (pair.Item2.gameObject, "OnCollision" + when, new Collision2D { gameObject = BodyOf (pair.Item1.transform) ?? pair.Item1.gameObject });
 			}
 		}
 
@@ -151,9 +151,10 @@ namespace UnityEngine
 			return Math.Abs (d.x) < (a.size.x + b.size.x) / 2 && Math.Abs (d.y) < (a.size.y + b.size.y) / 2;
 		}
 
-		static bool HasBody (Transform t)
+		/// <summary>The object of the rigidbody a collider is attached to: on its own object or its nearest parent, or null.</summary>
+		static GameObject BodyOf (Transform t)
 		{
-			return t != null && (t.GetComponent<Rigidbody2D> () != null || HasBody (t.parent));
+			return t == null ? null : t.GetComponent<Rigidbody2D> () != null ? t.gameObject : BodyOf (t.parent);
 		}
 	}
 }
