@@ -8,9 +8,10 @@ public static class Program
 {
 	const string usage = "commands: click X Y | key Escape | axis NAME VALUE | tilt X | touch X Y began|held|ended | press OBJECT METHOD | wait SECONDS | quit";
 
+	/// <summary>The argument "phone" starts a phone build: the levels' keyboard controls off, touch controls on.</summary>
 	public static void Main (string[] args)
 	{
-		Scenes.Register ();
+		Scenes.Register (Array.IndexOf (args, "phone") >= 0);
 		Engine.PrefsFile ("PlayerPrefs.txt");
 		Engine.Load (0);
 		Engine.Frame ();
@@ -22,8 +23,8 @@ public static class Program
 				try {
 					int loads = Engine.loads;
 					Command (words);
-					if (Engine.loads != loads) {
-						// The new scene draws in its first frame.
+					if (Engine.loads != loads || Array.IndexOf (new[] { "click", "key", "touch" }, words [0]) >= 0) {
+						// The new scene draws in its first frame, and what OnGUI did with input in the next one.
 						Engine.Frame ();
 					}
 					if (!Engine.quitAsked) {
@@ -78,6 +79,12 @@ public static class Program
 		Console.WriteLine ("== " + Application.loadedLevelName + " (" + Application.loadedLevel + ")");
 		foreach (Drawn drawn in Engine.screen) {
 			Console.WriteLine ("   " + drawn);
+		}
+		// The stand-in's plain view of the world, which it does not render.
+		GameObject body = GameObject.Find ("body"), camera = GameObject.Find ("Main Camera");
+		if (body != null && camera != null) {
+			Console.WriteLine (string.Format (CultureInfo.InvariantCulture, "   world: body x {0:0.0} y {1:0.0} angle {2:0.0} speed {3:0.0}, camera x {4:0.0} y {5:0.0}",
+				body.transform.position.x, body.transform.position.y, body.transform.rotation.eulerAngles.z, body.rigidbody2D.velocity.magnitude, camera.transform.position.x, camera.transform.position.y));
 		}
 	}
 }

@@ -7,9 +7,13 @@ public static class Scenes
 {
 	public const int groundLayer = 8;
 
+	/// <summary>A phone build: the levels have touch controls only, as keyboard controls would override them.</summary>
+	static bool phone;
+
 	/// <summary>0 Title, 1 MainMenu, 2 LevelSelection, 3-14 Level1-Level12, 15 Garage.</summary>
-	public static void Register ()
+	public static void Register (bool phoneBuild = false)
 	{
+		phone = phoneBuild;
 		Engine.scenes.Clear ();
 		Engine.AddScene ("Title", TitleScene);
 		Engine.AddScene ("MainMenu", MainMenuScene);
@@ -143,7 +147,7 @@ public static class Scenes
 		power.RightPedal = Picture ("RightPedal", new Rect (), buttons).GetComponent<GUITexture> ();
 		power.LeftPedal = Picture ("LeftPedal", new Rect (), buttons).GetComponent<GUITexture> ();
 		power.TouchControls = true;
-		power.PCcontrols = true;
+		power.PCcontrols = !phone;
 		power.bikeEngineSound = engine;
 		power.wohoo = wohoo.AddComponent<AudioSource> ();
 		power.dirtPArent = body;

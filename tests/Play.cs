@@ -7,10 +7,13 @@ using Xunit;
 /// <summary>Plays the host's own scenes on the engine stand-in: load, give input, run, read the screen.</summary>
 static class Play
 {
-	/// <summary>Loads a scene of the build list afresh, with the given prefs (name, value pairs) saved before.</summary>
-	public static void Start (int level, params object[] prefs)
+	public static void Start (int level, params object[] prefs) { Start (false, level, prefs); }
+
+	/// <summary>Loads a scene of the build list afresh, of the phone build where phone is set, with the given
+	/// prefs (name, value pairs) saved before.</summary>
+	public static void Start (bool phone, int level, params object[] prefs)
 	{
-		Scenes.Register ();
+		Scenes.Register (phone);
 		Engine.Reset ();
 		for (int i = 0; i < prefs.Length; i += 2) {
 			if (prefs [i + 1] is string) {

@@ -58,8 +58,7 @@ public class RideTests
 	[Fact]
 	public void TouchPedalsRaceReleaseBrakeAndSpin ()
 	{
-		Play.Start (3, "CFTS", 1, "buttonON", "true");
-		Play.Body.GetComponent<bikePower> ().PCcontrols = false;
+		Play.Start (true, 3, "CFTS", 1, "buttonON", "true");
 		WheelJoint2D back = GameObject.Find ("backWheel").GetComponent<WheelJoint2D> (), front = Play.Body.GetComponent<WheelJoint2D> ();
 		Play.Touch ("RacePedal", TouchPhase.Began);
 		Play.Run (0.5f);
@@ -84,8 +83,7 @@ public class RideTests
 	[Fact]
 	public void TiltLayoutAndTiltSpinInTheAir ()
 	{
-		Play.Start (3, "CFTS", 1, "tiltON", "true");
-		Play.Body.GetComponent<bikePower> ().PCcontrols = false;
+		Play.Start (true, 3, "CFTS", 1, "tiltON", "true");
 		Assert.Equal (Screen.width * 0.8f, GameObject.Find ("RacePedal").GetComponent<GUITexture> ().pixelInset.x);
 		Play.Place (65);
 		Engine.Tilt (0.5f);
