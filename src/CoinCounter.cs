@@ -59,11 +59,10 @@ public class CoinCounter : MonoBehaviour {
 	void Update ()
 	{
 		#region Coin Codes
-		// Coins report pickups through the CountNow flag, and only one pickup is counted per
-		// frame.
-		if(PlayerPrefs.GetInt("CountNow") == 1)
+		// Coins report pickups through CountNow, the number picked up since the last frame.
+		if(PlayerPrefs.GetInt("CountNow") > 0)
 		{
-			currentCoin++;
+			currentCoin += PlayerPrefs.GetInt("CountNow");
 			audio.PlayOneShot (coinSound);
 			PlayerPrefs.SetInt("CountNow", 0);
 			PlayerPrefs.SetInt("ThisLapCoin", currentCoin);

@@ -13,11 +13,12 @@ public class CoinRotate : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D col)
 	{
-		if(col.gameObject.tag == "Bike")
+		if(col.gameObject.tag == "Bike" && enabled)
 		{
-			// The counter reads this flag in its next Update; two coins hit in the same frame
-			// count as one.
-			PlayerPrefs.SetInt("CountNow", 1);
+			// The counter adds CountNow in its next Update, so coins hit in the same frame all
+			// count; a disabled coin is counted already.
+			PlayerPrefs.SetInt("CountNow", PlayerPrefs.GetInt("CountNow") + 1);
+			enabled = false;
 			Destroy(gameObject);
 		}
 		

@@ -34,7 +34,7 @@ public class MainMenu : MonoBehaviour {
 		load =GameObject.Find ("LoadingScreen");
 		load.GetComponent<LoadingScreen> ().enabled = false;
 		// Resets time scale in case the previous scene left the game paused.
-		Time.timeScale =1; Musicmuted = false; sfxMuted = false; options = false;
+		Time.timeScale =1; Musicmuted = PlayerPrefs.GetInt ("Musics") == 1; sfxMuted = false; options = false;
 
 	}
 	
@@ -82,7 +82,8 @@ public class MainMenu : MonoBehaviour {
 						
 						}
 
-						if (options == true) {
+						// The exit confirm hides the other panels, and its no returns to them.
+						if (options == true && exit == false) {
 								GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), opMainBack);
 								GUI.DrawTexture (new Rect (Screen.width * 0.424f, Screen.height * (-0.001f), Screen.width * 0.58f, Screen.height * 1f), optionBar);
 						GUI.DrawTexture (new Rect (Screen.width * 0.01f, Screen.height * 0.01f, Screen.width * 0.6f, Screen.height * 0.6f), controlBack);
@@ -143,7 +144,7 @@ public class MainMenu : MonoBehaviour {
 
 						// The shop panel is driven only by the "ShopWind" pref, so it survives
 						// scene reloads until closed.
-						if (PlayerPrefs.GetInt ("ShopWind") == 1) {
+						if (PlayerPrefs.GetInt ("ShopWind") == 1 && exit == false) {
 								GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), shopBack);
 								if (GUI.Button (new Rect (Screen.width * -0.001f, Screen.height * 0.82f, Screen.width * 0.15f, Screen.height * 0.18f), string.Empty, skin.customStyles [25])) {
 										PlayerPrefs.SetInt ("ShopWind", 0);

@@ -127,8 +127,8 @@ public class MissionCom : MonoBehaviour {
 				int q = PlayerPrefs.GetInt("ThisLapCoin");
 				if(beep < q){
 					// CeilToInt of any positive tiny value is 1, so the count climbs by one per
-					// GUI pass until reaching q.
-					beep += Mathf.CeilToInt(Time.deltaTime*0.00000000000000001f);					
+					// GUI pass until reaching q, also once the game is paused.
+					beep += Mathf.CeilToInt(Time.unscaledDeltaTime*0.00000000000000001f);					
 				}
 				GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.6f,Screen.width*0.2f,Screen.height*0.15f),string.Empty,missionComStyle.customStyles [23]);
 				GUI.Label (new Rect (Screen.width * 0.5f, Screen.height * 0.62f, 0, 0), beep.ToString(), label);

@@ -43,7 +43,8 @@ public class ONTRIGGEREXT : MonoBehaviour {
 
 	
 	void OnTriggerExit2D(Collider2D col){
-		if (col.gameObject.tag == "Bike") {
+		// Once the barrel is gone, leaving again starts nothing.
+		if (col.gameObject.tag == "Bike" && barrel != null) {
 			now = true;
 		}
 	}

@@ -24,6 +24,8 @@ public class TapMusic : MonoBehaviour {
 		{
 			audio.Stop();
 			AudioBegin = false;
+			// The stopped object would otherwise stay on across every later load.
+			Destroy(gameObject);
 		}	
 	}
 }

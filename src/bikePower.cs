@@ -327,9 +327,8 @@ public class bikePower : MonoBehaviour
 			gameObject.GetComponent<AudioSource> ().pitch = bikePitch;
 		}
 
-		// Play is called on every frame while airborne with throttle, so the sound restarts each
-		// frame.
-		if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1 && accelerate) {
+		// While airborne with throttle, the sound starts unless it is already playing.
+		if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1 && accelerate && !wohoo.isPlaying) {
 			wohoo.Play ();
 		}
 	}
@@ -349,6 +348,10 @@ public class bikePower : MonoBehaviour
 
 			}
 
+		} else if (Input.GetAxis ("Vertical") <= 0) {
+			// Releasing the throttle lets the pitch ease back and stops the dirt.
+			accelerate = false;
+			enableDirt = false;
 		}
 
 
@@ -499,6 +502,7 @@ public class bikePower : MonoBehaviour
 				//Accelrate key on test sent
 				if (RacePedal.HitTest (Input.GetTouch (i).position)) {
 					accelerate = false;
+					enableDirt = false;
 
 					backTyre.useMotor = false;
 
@@ -680,8 +684,10 @@ public class bikePower : MonoBehaviour
 		if (PlayerPrefs.GetInt ("FlipGUI") == 1) {
 
 			// The flip banner stays for about 2.5 seconds. OnGUI runs more than once per frame, so
-			// the timer advances faster than real time.
-			flipTimer += Time.deltaTime;
+			// the timer advances on the repaint pass only.
+			if (Event.current.type == EventType.Repaint) {
+				flipTimer += Time.deltaTime;
+			}
 			GUI.Button (new Rect (Screen.width * 0.65f, Screen.height * 0.18f, Screen.width * 0.2f, Screen.height * 0.19f), string.Empty, reload.customStyles [35]);
 			if (flipTimer > 2.5f) {
 				PlayerPrefs.SetInt ("FlipGUI", 0);

@@ -15,12 +15,12 @@ public class bikeUpornot : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// The banner shows for 3 seconds. timer is never reset, so a later trigger hides it on the
-		// next frame.
+		// The banner shows for 3 seconds, and the timer starts again for a later trigger.
 		if (showNow) {
 			timer += Time.deltaTime;
 			if (timer > 3.0f) {
 				showNow = false;
+				timer = 0;
 			}
 		}
 	}

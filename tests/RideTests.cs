@@ -26,7 +26,13 @@ public class RideTests
 		Assert.Equal (rigid.velocity.magnitude * 3.6f / 20, body.GetComponent<AudioSource> ().pitch, 3);
 		Assert.Equal (3.5f, GameObject.Find ("crank").rigidbody2D.gravityScale);
 		Assert.NotNull (GameObject.Find ("dirt(Clone)"));
-		RideIntoTheAir ();
+		// Released on the ground, the engine pitch eases back to 1 and the dirt stops.
+		Play.Run (0.5f);
+		Assert.Equal (1, body.GetComponent<AudioSource> ().pitch, 2);
+		Assert.Null (GameObject.Find ("dirt(Clone)"));
+		// Held over the edge, the airborne sound starts once and is not restarted each frame.
+		Play.Ride (1.5f);
+		Assert.Equal (1, GameObject.Find ("wohoo").GetComponent<AudioSource> ().plays);
 		Play.Run (Engine.step);
 		Assert.Equal (1.5f, rigid.gravityScale);
 		Assert.Equal (1.5f, GameObject.Find ("backWheel").rigidbody2D.gravityScale);
@@ -64,8 +70,10 @@ public class RideTests
 		Play.Run (0.5f);
 		Assert.True (Play.Body.rigidbody2D.velocity.x > 5);
 		Assert.True (back.useMotor);
+		Assert.NotNull (GameObject.Find ("dirt(Clone)"));
 		Play.Touch ("RacePedal", TouchPhase.Ended);
 		Assert.False (back.useMotor);
+		Assert.Null (GameObject.Find ("dirt(Clone)"));
 		Play.Touch ("BrakePedal", TouchPhase.Began);
 		Assert.True (front.useMotor);
 		Play.Touch ("BrakePedal", TouchPhase.Ended);
@@ -215,6 +223,7 @@ public class RideTests
 
 		Play.Start (3, "CFTS", 1, "SUA", 2);
 		Play.Place (159);
+		PlayerPrefs.SetInt ("ThisLapCoin", 250);
 		Play.Run (Engine.step);
 		Assert.Equal (3, Play.Pref ("SUA"));
 		Assert.Equal (0, Play.Pref ("LevelClear"));
@@ -222,6 +231,9 @@ public class RideTests
 		Assert.Equal (1, Time.timeScale);
 		Play.Run (0.2f);
 		Assert.Equal (0, Time.timeScale);
+		// A lap of many coins counts up to its end after the pause.
+		Play.Run (1);
+		Assert.Equal ("250", Play.Shown ("Label", "label").text);
 
 		Play.Start (3, "CFTS", 1, "SUA", 3);
 		Play.Place (159);

@@ -11,11 +11,16 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1, pitch = 1;
 		public bool isPlaying { get; private set; }
-		/// <summary>How many one-shots were played, and the last clip, for the host to read.</summary>
-		public int oneShots;
+		/// <summary>How many times Play was called, how many one-shots were played, and the last clip,
+		/// for the host to read.</summary>
+		public int plays, oneShots;
 		public AudioClip lastOneShot;
 
-		public void Play () { isPlaying = true; }
+		public void Play ()
+		{
+			isPlaying = true;
+			plays++;
+		}
 		public void Stop () { isPlaying = false; }
 		public void PlayOneShot (AudioClip clip)
 		{

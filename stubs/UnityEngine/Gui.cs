@@ -46,6 +46,15 @@ namespace UnityEngine
 		}
 	}
 
+	public enum EventType { Repaint }
+
+	/// <summary>The GUI event OnGUI is called for: the stand-in calls OnGUI once a frame, to repaint.</summary>
+	public class Event
+	{
+		public static Event current = new Event ();
+		public EventType type = EventType.Repaint;
+	}
+
 	public class GUIElement : Behaviour
 	{
 		public virtual bool HitTest (Vector3 screenPosition) { return false; }
