@@ -91,9 +91,7 @@ public class CoinCounter : MonoBehaviour {
 				PlayerPrefs.SetInt ("twoStar", 1);
 				PlayerPrefs.SetInt ("threeStar", 1);
 			}
-			int temp = PlayerPrefs.GetInt ("TotalCoins");
-			temp += currentCoin;
-			PlayerPrefs.SetInt("TotalCoins", temp);
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + currentCoin);
 			PlayerPrefs.Save ();
 			oneTime = false;
 		}

@@ -109,11 +109,9 @@ public class Garage : MonoBehaviour {
 						// the main menu with ShopWind set.
 						if(PlayerPrefs.GetInt("TotalCoins") >= bike2Cost)
 						{
-							int temp = PlayerPrefs.GetInt("TotalCoins");
 							// The coins are deducted and the purchase flag is saved together, so a
 							// restart cannot keep the bike without paying for it.
-							temp -= bike2Cost;
-							PlayerPrefs.SetInt("TotalCoins", temp);
+							PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - bike2Cost);
 							PlayerPrefs.SetInt("purchase1", 1);
 							PlayerPrefs.Save();
 						}
@@ -154,9 +152,7 @@ public class Garage : MonoBehaviour {
 						// The same check as for bike 2, so exactly 800 coins is enough.
 						if(PlayerPrefs.GetInt("TotalCoins") >= bike3Cost)
 						{
-							int temp = PlayerPrefs.GetInt("TotalCoins");
-							temp -= bike3Cost;
-							PlayerPrefs.SetInt("TotalCoins", temp);
+							PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - bike3Cost);
 							// Bike 3 is marked as bought with the value 3, not 1, and the select
 							// check at the top looks for that 3.
 							PlayerPrefs.SetInt("purchase2", 3);

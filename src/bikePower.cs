@@ -200,21 +200,17 @@ public class bikePower : MonoBehaviour
 	{
 		motorInput = 0;
 
-		GUIElement reference = RacePedal.transform.GetComponent (typeof(GUIElement)) as GUIElement;
-		reference.transform.position = new Vector3 (0, 0, 0);
-		reference.transform.localScale = new Vector3 (0, 0, 0);
+		RacePedal.transform.position = new Vector3 (0, 0, 0);
+		RacePedal.transform.localScale = new Vector3 (0, 0, 0);
 
-		GUIElement reference1 = BrakePedal.transform.GetComponent (typeof(GUIElement)) as GUIElement;
-		reference1.transform.position = new Vector3 (0, 0, 0);
-		reference1.transform.localScale = new Vector3 (0, 0, 0);
+		BrakePedal.transform.position = new Vector3 (0, 0, 0);
+		BrakePedal.transform.localScale = new Vector3 (0, 0, 0);
 
-		GUIElement reference2 = RightPedal.transform.GetComponent (typeof(GUIElement)) as GUIElement;;
-		reference2.transform.position = new Vector3 (0, 0, 0);
-		reference2.transform.localScale = new Vector3 (0, 0, 0);
+		RightPedal.transform.position = new Vector3 (0, 0, 0);
+		RightPedal.transform.localScale = new Vector3 (0, 0, 0);
 
-		GUIElement reference3 = LeftPedal.transform.GetComponent (typeof(GUIElement)) as GUIElement;
-		reference3.transform.position = new Vector3 (0, 0, 0);
-		reference3.transform.localScale = new Vector3 (0, 0, 0);
+		LeftPedal.transform.position = new Vector3 (0, 0, 0);
+		LeftPedal.transform.localScale = new Vector3 (0, 0, 0);
 	}
 
 	void Awake ()
@@ -344,7 +340,7 @@ public class bikePower : MonoBehaviour
 			// speedLimit.
 			if (bikeMainBody.velocity.magnitude <= speedLimit) {
 				// The force is scaled by deltaTime, so bikeTorque must be large to move the bike.
-				bikeMainBody.rigidbody2D.AddForce (Vector2.right * Time.deltaTime * bikeTorque);
+				bikeMainBody.AddForce (Vector2.right * Time.deltaTime * bikeTorque);
 
 			}
 
@@ -372,27 +368,27 @@ public class bikePower : MonoBehaviour
 		// In the air, the horizontal axis spins the body: positive input gives negative torque,
 		// which is clockwise. With no input, the angle is frozen through fixedAngle.
 		if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1 && Input.GetAxis ("Horizontal") > 0) {
-			bikeMainBody.rigidbody2D.fixedAngle = false;
+			bikeMainBody.fixedAngle = false;
 			InAirTurnRateRight = 25;
 			InAirTurnRateLeft = 0;
 			bikeMainBody.AddTorque (-100000 * Time.deltaTime);
 
 		} else if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1 && Input.GetAxis ("Horizontal") < 0) {
-			bikeMainBody.rigidbody2D.fixedAngle = false;
+			bikeMainBody.fixedAngle = false;
 			InAirTurnRateRight = 0;
 			InAirTurnRateLeft = 25;
 			bikeMainBody.AddTorque (100000 * Time.deltaTime);
 
 		} else if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1 && Input.GetAxis ("Horizontal") == 0) {
 			
-			bikeMainBody.rigidbody2D.fixedAngle = true;
+			bikeMainBody.fixedAngle = true;
 		}
 
 
 		// On the ground, rotation is always unfrozen so the bike follows the terrain.
 		if ((PlayerPrefs.GetInt ("InAir") == 0 || PlayerPrefs.GetInt ("InAir2") == 0)) {
 			if (Input.GetAxis ("Horizontal") == 0) {
-				bikeMainBody.rigidbody2D.fixedAngle = false;
+				bikeMainBody.fixedAngle = false;
 
 			}
 		}
@@ -428,7 +424,7 @@ public class bikePower : MonoBehaviour
 				//Changing the control schema based on the buttons or the tilt. Changing the tilt on and off.
 				if (Input.acceleration.x > 0.1) {
 					if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-						bikeMainBody.rigidbody2D.fixedAngle = false;
+						bikeMainBody.fixedAngle = false;
 						InAirTurnRateRight = 25;
 						InAirTurnRateLeft = 0;
 						bikeMainBody.AddTorque (-100000 * Time.deltaTime);
@@ -437,7 +433,7 @@ public class bikePower : MonoBehaviour
 				} else if (Input.acceleration.x < -0.1) {
 					
 					if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-						bikeMainBody.rigidbody2D.fixedAngle = false;
+						bikeMainBody.fixedAngle = false;
 						InAirTurnRateRight = 25;
 						InAirTurnRateLeft = 0;
 						bikeMainBody.AddTorque (100000 * Time.deltaTime);
@@ -446,7 +442,7 @@ public class bikePower : MonoBehaviour
 				} else if (Input.acceleration.x >= -0.1) {
 					if (Input.acceleration.x <= 0.1) {
 						if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-							bikeMainBody.rigidbody2D.fixedAngle = true;
+							bikeMainBody.fixedAngle = true;
 						}
 					}
 				}
@@ -454,7 +450,7 @@ public class bikePower : MonoBehaviour
 				//Changing the control schema based on the buttons or the tilt. Changing the tilt on and off.
 				if (Input.acceleration.x > 0.1) {
 					if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-						bikeMainBody.rigidbody2D.fixedAngle = false;
+						bikeMainBody.fixedAngle = false;
 						InAirTurnRateRight = 25;
 						InAirTurnRateLeft = 0;
 						bikeMainBody.AddTorque (-200000 * Time.deltaTime);
@@ -463,7 +459,7 @@ public class bikePower : MonoBehaviour
 				} else if (Input.acceleration.x < -0.1) {
 					
 					if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-						bikeMainBody.rigidbody2D.fixedAngle = false;
+						bikeMainBody.fixedAngle = false;
 						InAirTurnRateRight = 25;
 						InAirTurnRateLeft = 0;
 						bikeMainBody.AddTorque (200000 * Time.deltaTime);
@@ -472,7 +468,7 @@ public class bikePower : MonoBehaviour
 				} else if (Input.acceleration.x >= -0.1) {
 					if (Input.acceleration.x <= 0.1) {
 						if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-							bikeMainBody.rigidbody2D.fixedAngle = true;
+							bikeMainBody.fixedAngle = true;
 						}
 					}
 				}
@@ -492,7 +488,7 @@ public class bikePower : MonoBehaviour
 
 					frontTyre.useMotor = false;
 					if (bikeMainBody.velocity.magnitude <= speedLimit) {
-						bikeMainBody.rigidbody2D.AddForce (Vector2.right * Time.deltaTime * bikeTorque);
+						bikeMainBody.AddForce (Vector2.right * Time.deltaTime * bikeTorque);
 
 					}
 				}
@@ -538,14 +534,14 @@ public class bikePower : MonoBehaviour
 					// where only Level1 is halved.
 					if (Application.loadedLevelName == "Level7") {
 						if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-							bikeMainBody.rigidbody2D.fixedAngle = false;
+							bikeMainBody.fixedAngle = false;
 							InAirTurnRateRight = 25;
 							InAirTurnRateLeft = 0;
 							bikeMainBody.AddTorque (-100000 * Time.deltaTime);
 						}
 					} else {
 						if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-							bikeMainBody.rigidbody2D.fixedAngle = false;
+							bikeMainBody.fixedAngle = false;
 							InAirTurnRateRight = 25;
 							InAirTurnRateLeft = 0;
 							bikeMainBody.AddTorque (-200000 * Time.deltaTime);
@@ -559,7 +555,7 @@ public class bikePower : MonoBehaviour
 				if (RightPedal.HitTest (Input.GetTouch (i).position)) {
 
 					if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-						bikeMainBody.rigidbody2D.fixedAngle = true;
+						bikeMainBody.fixedAngle = true;
 					}
 				}
 			}
@@ -570,7 +566,7 @@ public class bikePower : MonoBehaviour
 				if (LeftPedal.HitTest (Input.GetTouch (i).position)) {
 					if (Application.loadedLevelName == "Level7") {
 						if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-							bikeMainBody.rigidbody2D.fixedAngle = false;
+							bikeMainBody.fixedAngle = false;
 							InAirTurnRateRight = 25;
 							InAirTurnRateLeft = 0;
 							bikeMainBody.AddTorque (100000 * Time.deltaTime);
@@ -578,7 +574,7 @@ public class bikePower : MonoBehaviour
 					} else {
 
 						if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-							bikeMainBody.rigidbody2D.fixedAngle = false;
+							bikeMainBody.fixedAngle = false;
 							InAirTurnRateRight = 25;
 							InAirTurnRateLeft = 0;
 							bikeMainBody.AddTorque (200000 * Time.deltaTime);
@@ -592,7 +588,7 @@ public class bikePower : MonoBehaviour
 					
 					
 					if (PlayerPrefs.GetInt ("InAir") == 1 && PlayerPrefs.GetInt ("InAir2") == 1) {
-						bikeMainBody.rigidbody2D.fixedAngle = true;
+						bikeMainBody.fixedAngle = true;
 					}
 				}
 			}
@@ -601,7 +597,7 @@ public class bikePower : MonoBehaviour
 
 		// Touching down always unfreezes rotation, even while a stunt pedal is still held.
 		if (PlayerPrefs.GetInt ("InAir") == 0 || PlayerPrefs.GetInt ("InAir2") == 0) {
-			bikeMainBody.rigidbody2D.fixedAngle = false;
+			bikeMainBody.fixedAngle = false;
 			
 		}
 

@@ -90,8 +90,8 @@ public class destroyBike : MonoBehaviour {
 				ouch.PlayOneShot (ouchClip);
 				played = false;
 				enableTap.GetComponent<TaptoRetry> ().enabled = true;
-				GameObject temper = Instantiate (destroyedBike, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.identity) as GameObject;
-				GameObject temper1 = Instantiate (bomb, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.identity) as GameObject;
+				Instantiate (destroyedBike, gameObject.transform.position, Quaternion.identity);
+				Instantiate (bomb, gameObject.transform.position, Quaternion.identity);
 
 				maincamera.GetComponent<CameraShake> ().shake = 2f;
 				maincamera.GetComponent<CameraShake> ().shakeAmount = 1f;

@@ -121,7 +121,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
 		internal Component Copy () { return (Component)MemberwiseClone (); }
 	}
