@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LevelHammer : MonoBehaviour {
 	public bool up, down;
-	bool goup, gowdown;
+	bool goUp, goDown;
 	public float upLimit, downLimit, speed; 
 	
 	/// <summary>
@@ -12,19 +12,19 @@ public class LevelHammer : MonoBehaviour {
 	void Start () {
 		if (up)
 		{
-			goup = true;
-			gowdown = false;
+			goUp = true;
+			goDown = false;
 		}
 		if (down)
 		{
-			gowdown = true;
-			goup = false;
+			goDown = true;
+			goUp = false;
 		}
 	}
 	
 	void Update () {
 		// istediğimiz bir sınıra kadar bu objenin y si bu sınır ile kıyaslanır sonra hareket edilir
-		if (goup)
+		if (goUp)
 		{
 			// The object moves back and forth between downLimit and upLimit in world y. It can
 			// overshoot a limit by one frame's step before it turns around.
@@ -34,12 +34,12 @@ public class LevelHammer : MonoBehaviour {
 			}
 			else if (gameObject.transform.position.y >= upLimit)
 			{
-				gowdown = true;
-				goup = false;
+				goDown = true;
+				goUp = false;
 			}
 		}
 		
-		if (gowdown)
+		if (goDown)
 		{
 			if (gameObject.transform.position.y > downLimit)
 			{
@@ -47,8 +47,8 @@ public class LevelHammer : MonoBehaviour {
 			}
 			else if (gameObject.transform.position.y <= downLimit)
 			{
-				gowdown = false;
-				goup = true;
+				goDown = false;
+				goUp = true;
 			}
 		}
 	}

@@ -15,11 +15,11 @@ public class Lift : MonoBehaviour {
 	private float timer;
 	public float limit;
 	public float pushForce;
-	private bool applynow2;
+	private bool dropNow;
 	// Use this for initialization
 	void Start () {
 		applyNow = false;
-		applynow2 = false;
+		dropNow = false;
 		box = positioner.GetComponent<BoxCollider2D> ();
 
 	}
@@ -48,7 +48,7 @@ public class Lift : MonoBehaviour {
 				lift.rigidbody2D.isKinematic = true;
 			}
 		}
-		if (applynow2) {
+		if (dropNow) {
 			timer += Time.deltaTime;
 			if(timer > 2f){
 				lift.rigidbody2D.isKinematic = false;
@@ -59,7 +59,7 @@ public class Lift : MonoBehaviour {
 	
 	void OnCollisionEnter2D(Collision2D col){
 		if(col.gameObject.tag == "Bike" && push == false){
-			applynow2 = true;
+			dropNow = true;
 		}
 		if (col.gameObject.tag == "Bike" && push == true) {
 			applyNow = true;

@@ -12,16 +12,16 @@ public class MissionCom : MonoBehaviour {
 	float timer;
 	public AudioSource celeb,bikeEngine;
 	public Texture2D comBack;
-	int beep;
+	int shownCoins;
 	float starTime;
 	GameObject load;
 	bool adbool,Comanalytic;
-	private int temp;
+	private int levelNumber;
 	// Use this for initialization
 	void Start () {
 		Comanalytic = true;
 		// Level numbers are offset by 2 from the build index, matching the "Lev{n}Clear" keys.
-		temp = Application.loadedLevel -2;
+		levelNumber = Application.loadedLevel -2;
 		adbool = true;
 		load =GameObject.Find ("LoadingScreen");
 		load.GetComponent<LoadingScreen> ().enabled = false;
@@ -29,7 +29,7 @@ public class MissionCom : MonoBehaviour {
 		completed = false;
 		// Clearing the flag on start makes sure a previous level's completion does not carry over.
 		PlayerPrefs.SetInt ("MissionCom",0);
-		beep = 0;
+		shownCoins = 0;
 		
 	}
 	
@@ -43,7 +43,7 @@ public class MissionCom : MonoBehaviour {
 		if (col.gameObject.tag == "Bike" && PlayerPrefs.GetInt("Destroyed") == 0) {
 			completed = true;
 			PlayerPrefs.SetInt ("MissionCom",1);
-			PlayerPrefs.SetInt("Lev"+(Application.loadedLevel -2)+"Clear",1);
+			PlayerPrefs.SetInt("Lev"+levelNumber+"Clear",1);
 			// adbool guards against counting the ad tally more than once per level on repeated
 			// triggers.
 			if(adbool == true){
@@ -124,14 +124,14 @@ public class MissionCom : MonoBehaviour {
 					PlayerPrefs.SetInt("isload",1);
 					completed = false;
 				}
-				int q = PlayerPrefs.GetInt("ThisLapCoin");
-				if(beep < q){
+				int lapCoins = PlayerPrefs.GetInt("ThisLapCoin");
+				if(shownCoins < lapCoins){
 					// CeilToInt of any positive tiny value is 1, so the count climbs by one per
-					// GUI pass until reaching q, also once the game is paused.
-					beep += Mathf.CeilToInt(Time.unscaledDeltaTime*0.00000000000000001f);					
+					// GUI pass until reaching lapCoins, also once the game is paused.
+					shownCoins += Mathf.CeilToInt(Time.unscaledDeltaTime*0.00000000000000001f);					
 				}
 				GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.6f,Screen.width*0.2f,Screen.height*0.15f),string.Empty,missionComStyle.customStyles [23]);
-				GUI.Label (new Rect (Screen.width * 0.5f, Screen.height * 0.62f, 0, 0), beep.ToString(), label);
+				GUI.Label (new Rect (Screen.width * 0.5f, Screen.height * 0.62f, 0, 0), shownCoins.ToString(), label);
 				label.fontSize = Mathf.RoundToInt ((Screen.width + Screen.height) * 0.03f);
 				label.normal.textColor = Color.white;
 		}

@@ -9,13 +9,13 @@ public class TapTC : MonoBehaviour {
 	public GameObject tapObj;
 	public GameObject LoadingGO;
 	float timer,timer2;
-	bool OF;
+	bool tapShown;
 	// Use this for initialization
 	void Start () {
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("gonow", 0);
 		PlayerPrefs.Save ();
-		OF = true;
+		tapShown = true;
 	}
 	
 	// Update is called once per frame
@@ -23,14 +23,14 @@ public class TapTC : MonoBehaviour {
 		timer += Time.deltaTime;
 		// Blink period is 0.5 seconds on and 0.5 seconds off.
 		if (timer > 0.5f) {
-			if(OF == true){
+			if(tapShown == true){
 				tapObj.SetActive(false);
-				OF = false;
+				tapShown = false;
 				timer = 0;
 			}
-			else if(OF== false){
+			else if(tapShown== false){
 				tapObj.SetActive(true);
-				OF = true;
+				tapShown = true;
 				timer = 0;
 			}	
 		}

@@ -6,13 +6,13 @@ public class TaptoRetry : MonoBehaviour {
 	public GameObject tapObj;
 	float timer;
 	float timer2;
-	bool OF;
+	bool tapShown;
 	int fingerCount = 0;
 	float timer3;
 
 	// Use this for initialization
 	void Start () {
-		OF = true;
+		tapShown = true;
 		tap.transform.position = Vector3.zero;
 		tap.transform.localScale = Vector3.zero;
 	}
@@ -27,13 +27,13 @@ public class TaptoRetry : MonoBehaviour {
 
 			// Toggles the prompt every 0.5 s, so one full blink cycle takes 1 s.
 			if(timer > 0.5f){
-				if(OF == true){
+				if(tapShown == true){
 					tapObj.SetActive(false);
-					OF = false;
+					tapShown = false;
 					timer = 0;
-				}else if(OF == false){
+				}else if(tapShown == false){
 					tapObj.SetActive(true);
-					OF = true;
+					tapShown = true;
 					timer = 0;
 				}	
 			}

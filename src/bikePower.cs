@@ -87,7 +87,7 @@ public class bikePower : MonoBehaviour
 	private bool adbool = false;
 	private bool pauseanalytic;
 
-	private int temp;
+	private int levelNumber;
 
 	public Texture2D controlBack; // Background for one time control test only.
 	private bool controlBool; //Bool to On and OFF backgrounds.
@@ -133,7 +133,7 @@ public class bikePower : MonoBehaviour
 		pauseanalytic = true;
 				
 		// The loaded scene index minus 2 is kept as the level number, so scene 2 maps to 0.
-		temp = Application.loadedLevel - 2; // Application loaded leve minus 2 is the current one.
+		levelNumber = Application.loadedLevel - 2; // Application loaded leve minus 2 is the current one.
 			
 		PlayerPrefs.SetInt ("Hide", 1);
 

@@ -12,9 +12,9 @@ public class destroyBike : MonoBehaviour {
 	SpringJoint2D spring;
 	HingeJoint2D hinge;
 	WheelJoint2D wheel;
-	HingeJoint2D hinge1;
-	HingeJoint2D hinge2;
-	WheelJoint2D wheel1;
+	HingeJoint2D crankHinge;
+	HingeJoint2D backtyreHinge;
+	WheelJoint2D backtyreWheel;
 	float timer1;
 	public AudioClip ouchClip;
 	public AudioSource ouch;
@@ -30,13 +30,13 @@ public class destroyBike : MonoBehaviour {
 	public GameObject maincamera;
 	public GameObject enableTap;
 	bool failanalytic;
-	int temp;
+	int levelNumber;
 
 	// Use this for initialization
 	void Start () {
 	
 		failanalytic=true;
-		temp=Application.loadedLevel-2;
+		levelNumber=Application.loadedLevel-2;
 
 
 
@@ -51,9 +51,9 @@ public class destroyBike : MonoBehaviour {
 		spring = bike.GetComponent<SpringJoint2D> ();
 		hinge = bike.GetComponent<HingeJoint2D> ();
 		wheel = bike.GetComponent<WheelJoint2D> ();
-		hinge1 = crank.GetComponent<HingeJoint2D> ();
-		hinge2 = backtyre.GetComponent<HingeJoint2D> ();
-		wheel1 = backtyre.GetComponent<WheelJoint2D> ();
+		crankHinge = crank.GetComponent<HingeJoint2D> ();
+		backtyreHinge = backtyre.GetComponent<HingeJoint2D> ();
+		backtyreWheel = backtyre.GetComponent<WheelJoint2D> ();
 	}
 
 	void Update () {
@@ -63,10 +63,10 @@ public class destroyBike : MonoBehaviour {
 			// played is cleared inside this block, so the crash effects run only once per scene
 			// load.
 			if (played) {
-				int itcalling = PlayerPrefs.GetInt ("adCounting");
+				int crashCount = PlayerPrefs.GetInt ("adCounting");
 				// The crash counter runs 0 to 4. When it already reads 4, it resets to 0 and sets
 				// GameOver, but only if NoAdsOk is 0. Otherwise it stays at 4.
-				if (itcalling == 4) {
+				if (crashCount == 4) {
 
 
 					if (PlayerPrefs.GetInt ("NoAdsOk") == 0) {
@@ -82,8 +82,8 @@ public class destroyBike : MonoBehaviour {
 
 
 				} else {
-					itcalling += 1;
-					PlayerPrefs.SetInt ("adCounting", itcalling);
+					crashCount += 1;
+					PlayerPrefs.SetInt ("adCounting", crashCount);
 					PlayerPrefs.Save ();
 				}
 				GameObject.Find ("TouchButtons").SetActive (false);
@@ -130,9 +130,9 @@ public class destroyBike : MonoBehaviour {
 			Destroy (spring);
 			Destroy (hinge);
 			Destroy (wheel);
-			Destroy (hinge1);
-			Destroy (hinge2);
-			Destroy (wheel1);
+			Destroy (crankHinge);
+			Destroy (backtyreHinge);
+			Destroy (backtyreWheel);
 			bike.GetComponent<bikePower> ().enabled = false;
 		}
 
