@@ -10,7 +10,7 @@ public class Garage : MonoBehaviour {
 	GameObject load;
 	int bikeValue;
 
-	float WH;
+	float buttonSize;
 
 	int bike2Cost;
 	int bike3Cost;
@@ -25,7 +25,7 @@ public class Garage : MonoBehaviour {
 		bike2Cost = 300;
 		bike3Cost = 800;
 		bikeValue = 1;
-		WH = 0.17f;
+		buttonSize = 0.17f;
 		isload = false;
 		load = GameObject.Find ("LoadingScreen");
 		// The loading screen stays hidden until a scene change starts.
@@ -44,7 +44,7 @@ public class Garage : MonoBehaviour {
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),back);
 
 			//BACK BUTTON
-			if(GUI.Button (new Rect (Screen.width * 0.01f, Screen.height * 0.01f, Screen.width * WH, Screen.height * 0.15f), string.Empty, skin.customStyles[47]))
+			if(GUI.Button (new Rect (Screen.width * 0.01f, Screen.height * 0.01f, Screen.width * buttonSize, Screen.height * 0.15f), string.Empty, skin.customStyles[47]))
 			{
 				load.GetComponent<LoadingScreen>().enabled = true;
 				isload = true;
@@ -54,7 +54,7 @@ public class Garage : MonoBehaviour {
 			//YES
 			if(bikeValue == 1 || PlayerPrefs.GetInt("purchase1") == 1 && bikeValue == 2 || PlayerPrefs.GetInt("purchase2") == 3 && bikeValue == 3)
 			{
-				if(GUI.Button (new Rect (Screen.width * 0.825f, Screen.height * 0.01f, Screen.width * 0.17f, Screen.height * 0.15f), string.Empty, skin.customStyles[48]))
+				if(GUI.Button (new Rect (Screen.width * 0.825f, Screen.height * 0.01f, Screen.width * buttonSize, Screen.height * 0.15f), string.Empty, skin.customStyles[48]))
 				{
 					load.GetComponent<LoadingScreen>().enabled = true;
 					isload = true;
@@ -94,7 +94,7 @@ public class Garage : MonoBehaviour {
 			}
 			else
 			{
-				GUI.Button (new Rect (Screen.width * 0.032f, Screen.height * 0.825f, Screen.width * WH, Screen.height * WH), string.Empty, skin.customStyles[38]);
+				GUI.Button (new Rect (Screen.width * 0.032f, Screen.height * 0.825f, Screen.width * buttonSize, Screen.height * buttonSize), string.Empty, skin.customStyles[38]);
 			}
 
 			//QUADRO BIKE
@@ -138,7 +138,7 @@ public class Garage : MonoBehaviour {
 			}
 			else
 			{
-				GUI.Button (new Rect (Screen.width * 0.232f, Screen.height * 0.825f, Screen.width * WH, Screen.height * WH), string.Empty, skin.customStyles[39]);
+				GUI.Button (new Rect (Screen.width * 0.232f, Screen.height * 0.825f, Screen.width * buttonSize, Screen.height * buttonSize), string.Empty, skin.customStyles[39]);
 			}
 
 			//BMX BIKE
@@ -179,7 +179,7 @@ public class Garage : MonoBehaviour {
 			}
 			else
 			{
-				GUI.Button (new Rect (Screen.width * 0.432f, Screen.height * 0.825f, Screen.width * WH, Screen.height * WH), string.Empty, skin.customStyles[41]);
+				GUI.Button (new Rect (Screen.width * 0.432f, Screen.height * 0.825f, Screen.width * buttonSize, Screen.height * buttonSize), string.Empty, skin.customStyles[41]);
 			}
 
 			//RALLY BIKE
@@ -193,7 +193,7 @@ public class Garage : MonoBehaviour {
 			}
 			else
 			{
-				GUI.Button (new Rect (Screen.width * 0.632f, Screen.height * 0.825f, Screen.width * WH, Screen.height * WH), string.Empty, skin.customStyles[40]);
+				GUI.Button (new Rect (Screen.width * 0.632f, Screen.height * 0.825f, Screen.width * buttonSize, Screen.height * buttonSize), string.Empty, skin.customStyles[40]);
 			}
 
 			//POLICE BKE
@@ -205,7 +205,7 @@ public class Garage : MonoBehaviour {
 			}
 			else
 			{
-				GUI.Button (new Rect (Screen.width * 0.81f, Screen.height * 0.825f, Screen.width * WH, Screen.height * 0.16f), string.Empty, skin.customStyles[42]);
+				GUI.Button (new Rect (Screen.width * 0.81f, Screen.height * 0.825f, Screen.width * buttonSize, Screen.height * 0.16f), string.Empty, skin.customStyles[42]);
 			}
 		}
 	}
