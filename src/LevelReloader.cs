@@ -17,7 +17,7 @@ public class LevelReloader : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "Bike")
 		{
-			Application.LoadLevel				(Application.loadedLevel);
+			Application.LoadLevel (Application.loadedLevel);
 		}
 	}
 }
